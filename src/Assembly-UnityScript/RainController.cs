@@ -1,0 +1,192 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+
+[Serializable]
+public class RainController : MonoBehaviour
+{
+	public int Weather;
+
+	public GameObject RainEffect;
+
+	public GameObject SnowEffect;
+
+	public GameObject EffectSnow;
+
+	public GameObject EffectRain;
+
+	public GameObject RainSound;
+
+	public bool isRaining;
+
+	public bool isSnowing;
+
+	public GameObject ActuRainEffect;
+
+	public GameObject ActuSnowEffect;
+
+	public SpriteRenderer BackgroundObject;
+
+	public Sprite[] Backgrounds;
+
+	public string[] BGNames;
+
+	public Sprite[] Snows;
+
+	public Sprite[] Rains;
+
+	public int BGN;
+
+	public int BGMax;
+
+	public GameObject[] Components;
+
+	public bool BGAnim;
+
+	public SpriteRenderer AnimBG;
+
+	public bool startone;
+
+	public GameObject Sun;
+
+	public RainController()
+	{
+		BGMax = 1;
+	}
+
+	public virtual void Start()
+	{
+		WeatherGen();
+	}
+
+	public virtual void Update()
+	{
+		if (BGN == 2)
+		{
+			if (ActuSnowEffect != null)
+			{
+				UnityEngine.Object.Destroy(ActuSnowEffect);
+			}
+			isSnowing = false;
+			Sun.transform.localScale = UnityEngine.Vector3.Lerp(Sun.transform.localScale, new Vector2(1.23f, 1.23f), UnityEngine.Time.deltaTime * 2);
+		}
+		if (BGN != 2 && BGN != 1)
+		{
+			Sun.transform.localScale = UnityEngine.Vector3.Lerp(Sun.transform.localScale, new Vector2(0.85f, 0.85f), UnityEngine.Time.deltaTime * 2);
+		}
+		if (BGN == 1)
+		{
+			Sun.transform.localScale = UnityEngine.Vector3.Lerp(Sun.transform.localScale, new Vector2(0.7f, 0.7f), UnityEngine.Time.deltaTime * 2);
+		}
+		if (isRaining)
+		{
+			((SpriteRenderer)EffectRain.GetComponent(typeof(SpriteRenderer))).color = UnityEngine.Color.Lerp(((SpriteRenderer)EffectRain.GetComponent(typeof(SpriteRenderer))).color, new Color(1, 1, 1, 1), UnityEngine.Time.deltaTime * 5);
+		}
+		else
+		{
+			((SpriteRenderer)EffectRain.GetComponent(typeof(SpriteRenderer))).color = UnityEngine.Color.Lerp(((SpriteRenderer)EffectRain.GetComponent(typeof(SpriteRenderer))).color, new Color(1, 1, 1, 0), UnityEngine.Time.deltaTime * 5);
+		}
+		if (isSnowing)
+		{
+			((SpriteRenderer)EffectSnow.GetComponent(typeof(SpriteRenderer))).color = UnityEngine.Color.Lerp(((SpriteRenderer)EffectSnow.GetComponent(typeof(SpriteRenderer))).color, new Color(1, 1, 1, 1), UnityEngine.Time.deltaTime * 5);
+		}
+		else
+		{
+			((SpriteRenderer)EffectSnow.GetComponent(typeof(SpriteRenderer))).color = UnityEngine.Color.Lerp(((SpriteRenderer)EffectSnow.GetComponent(typeof(SpriteRenderer))).color, new Color(1, 1, 1, 0), UnityEngine.Time.deltaTime * 5);
+		}
+		if (BGAnim)
+		{
+			AnimBG.color = UnityEngine.Color.Lerp(AnimBG.color, new Color(1, 1, 1, 1), UnityEngine.Time.deltaTime * 4);
+			BackgroundObject.color = new Color(1, 1, 1, 0);
+			if (AnimBG.color == new Color(1, 1, 1, 1))
+			{
+				BackgroundObject.sprite = Backgrounds[BGN];
+				AnimBG.color = new Color(1, 1, 1, 0);
+				BackgroundObject.color = new Color(1, 1, 1, 1);
+				BGAnim = false;
+			}
+		}
+	}
+
+	public virtual void WeatherGen()
+	{
+		BackgroundGen();
+		Weather = UnityEngine.Random.Range(0, 4);
+		if (Weather == 0)
+		{
+			Rain();
+		}
+		if (Weather == 1)
+		{
+			if (BGN != 2)
+			{
+				Snow();
+			}
+			else
+			{
+				Weather = 2;
+			}
+		}
+		if (Weather >= 2)
+		{
+			RainSound.SetActive(false);
+			isRaining = false;
+			isSnowing = false;
+			UnityEngine.Object.Destroy(ActuRainEffect);
+			UnityEngine.Object.Destroy(ActuSnowEffect);
+		}
+	}
+
+	public virtual void Rain()
+	{
+		isRaining = true;
+		isSnowing = false;
+		ActuRainEffect = (GameObject)UnityEngine.Object.Instantiate(RainEffect, new Vector2(0, 0), UnityEngine.Quaternion.identity);
+		RainSound.SetActive(true);
+		EffectRain.SetActive(true);
+		UnityEngine.Object.Destroy(ActuSnowEffect);
+	}
+
+	public virtual void Snow()
+	{
+		isSnowing = true;
+		isRaining = false;
+		ActuSnowEffect = (GameObject)UnityEngine.Object.Instantiate(SnowEffect, new Vector2(0, 12), UnityEngine.Quaternion.identity);
+		EffectSnow.SetActive(true);
+		RainSound.SetActive(true);
+		UnityEngine.Object.Destroy(ActuRainEffect);
+	}
+
+	public virtual void BackgroundGen()
+	{
+		if (startone)
+		{
+			BGN = UnityEngine.Random.Range(0, Backgrounds.Length);
+			((SpriteRenderer)EffectSnow.GetComponent(typeof(SpriteRenderer))).sprite = Snows[BGN];
+			((SpriteRenderer)EffectRain.GetComponent(typeof(SpriteRenderer))).sprite = Rains[BGN];
+			AnimBG.sprite = Backgrounds[BGN];
+			BGAnim = true;
+			for (int i = 0; i < Components.Length; i++)
+			{
+				if (Components[i] != Components[BGN] && Components[i] != null)
+				{
+					Components[i].SetActive(false);
+				}
+				if (Components[i] == Components[BGN] && Components[i] != null)
+				{
+					Components[i].SetActive(true);
+				}
+			}
+		}
+		else
+		{
+			startone = true;
+		}
+	}
+
+	public virtual Sprite GetBG(int num)
+	{
+		return Resources.Load(BGNames[num]) as Sprite;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ResetParefs : MonoBehaviour {
+	void Start () {
+	}
+	void Update () {
+		PlayerPrefs.DeleteAll();
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class SettingsButtons : MonoBehaviour {
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+	void MusicTurn () {
+		
+	}
+}

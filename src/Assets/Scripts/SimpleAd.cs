@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public static class SimpleAd {
+	public static void ShowAd()  {
+		if (Advertisement.IsReady()) {
+			Advertisement.Show();
+		}
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Random = UnityEngine.Random;
+
+
+[Serializable]
+public class FadeStart : MonoBehaviour{
+	public bool FadeOut = false;
+	public bool FadeIn = false;
+	public float Speed = 10f;
+	public Color StartColor;
+	public bool[] Onces;
+	public bool LockedOnces;
+	Color NoneColor = new Color(0, 0, 0, 0);
+
+	public virtual void Start (){
+	}
+	
+	public virtual void Update (){
+		if(FadeIn){
+			FadeOut=false;
+			if(Onces[0]==false){
+				GetComponent<Image>().enabled=true;
+				GetComponent<Image>().color = new Color(0,0,0, 0);
+				Onces[0]=true;
+			}
+			GetComponent<Image>().color = Color.Lerp(GetComponent<Image>().color, StartColor, Time.deltaTime*Speed);
+			if(GetComponent<Image>().color==StartColor){
+				FadeIn=false;
+				if(LockedOnces)Onces[0]=false;
+				GetComponent<Image>().enabled=false;
+			}
+		}
+		if(FadeOut){
+			GetComponent<Image>().enabled=true;
+			FadeIn=false;
+			GetComponent<Image>().color = Color.Lerp(GetComponent<Image>().color, NoneColor, Time.deltaTime*Speed);
+			if(GetComponent<Image>().color==NoneColor){
+				GetComponent<Image>().enabled=false;
+				FadeOut=false;
+			}
+		}
+	}
+	public virtual void ReFade (){
+		GetComponent<Image>().color=StartColor;
+		FadeOut=true;
+	}
+	public virtual void UnFade (){
+		Onces[0]=false;
+	}
+	public virtual void FadeOutFunction (){
+		FadeOut=true;
+	}
+	public virtual void FadeInFunction (){
+		FadeIn=true;
+	}
+	
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+using System;
+using UnityScript.Lang;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public class FreezeObjects : MonoBehaviour
+{
+	public GameObject[] Objects;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Freeze()
+	{
+		Objects = GameObject.FindGameObjectsWithTag("Object");
+		Objects = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), (System.Array)Objects, GameObject.FindGameObjectsWithTag("ToExplode"));
+		Objects = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), (System.Array)Objects, GameObject.FindGameObjectsWithTag("Bomb"));
+		Objects = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), (System.Array)Objects, GameObject.FindGameObjectsWithTag("PowerUp"));
+		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(Objects); i++)
+		{
+			((Rigidbody2D)Objects[i].GetComponent(typeof(Rigidbody2D))).gravityScale = -5;
+		}
+	}
+}
