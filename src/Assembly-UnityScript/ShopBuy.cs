@@ -22,10 +22,10 @@ public class ShopBuy : MonoBehaviour
 
 	public virtual void BuyPickup(int type)
 	{
-		if (PlayerPrefs.GetInt("Money") > 10000)
+		if (CyreroPrefs.GetInt("Money") > 10000)
 		{
 			CyreroPrefs.SetInt("Money", CyreroPrefs.GetInt("Money") - 10000);
-			CyreroPrefs.SetInt(RuntimeServices.op_Addition("B", type), CyreroPrefs.GetInt(RuntimeServices.op_Addition("B", type)) + 10);
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition("B", type), PlayerPrefs.GetInt(RuntimeServices.op_Addition("B", type)) + 10);
 		}
 		else
 		{

@@ -3,7 +3,7 @@ using UnityEngine.Advertisements;
 
 public static class SimpleAd {
 	public static void ShowAd()  {
-		if (Advertisement.IsReady()) {
+		if (Advertisement.IsReady() && PlayerPrefs.GetInt("RemovedAds") == 0) {
 			Advertisement.Show();
 		}
 	}
