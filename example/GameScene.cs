@@ -23,6 +23,7 @@ public class GameScene
 	{
 		var camera = new GameObject("Main Camera") { tag = "MainCamera" };
 		camera.AddComponent<Camera>().orthographicSize = 10;
+		var popup = new GameObject("Boosts");
 
 		PlayerObject = new GameObject("Player");
 		PlayerObject.transform.position = new Vector2(0, -7);
@@ -135,7 +136,6 @@ public class GameScene
 		Powerups.MainAudio = Manager.MainAudio;
 		Powerups.MagicFloorImage = Ui<SpriteRenderer>("MagicFloor");
 
-		var popup = new GameObject("Boosts");
 		Boosts = popup.AddComponent<BoostSelect>();
 		Boosts.BoostObject = new GameObject("BoostPopup");
 		Boosts.BoostCounter = new Text[4];

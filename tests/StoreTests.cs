@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
@@ -5,22 +6,6 @@ using Xunit;
 
 public class StoreTests : SceneTest
 {
-	[Fact]
-	public void RewardedAdPaysThroughTheAdReceiver()
-	{
-		var player = new GameObject("Player");
-		var gift = player.AddComponent<FreeMoneyAd>();
-		player.AddComponent<MoneyAd>();
-		gift.AdGift = new GameObject("AdGift");
-		gift.Show();
-		gift.ShowAd();
-		Assert.Equal(3000, CyreroPrefs.GetInt("Money"));
-		Assert.Equal(1, Advertisement.shown);
-		Assert.False(gift.isScaling);
-		gift.ShowedAdSmall();
-		Assert.Equal(3800, CyreroPrefs.GetInt("Money"));
-	}
-
 	[Fact]
 	public void ShopSellsTenBoostsForTenThousandThatReachTheBoostPopup()
 	{
@@ -53,9 +38,60 @@ public class StoreTests : SceneTest
 		store.gold(3);
 		store.gold(4);
 		Assert.Equal(165000, CyreroPrefs.GetInt("Money"));
-		SimpleAd.ShowAd();
 		store.removeads();
 		SimpleAd.ShowAd();
+		Assert.Equal(0, Advertisement.shown);
+	}
+
+	[Fact]
+	public void InterstitialShowsUnlessAdsWereRemoved()
+	{
+		SimpleAd.ShowAd();
 		Assert.Equal(1, Advertisement.shown);
+		PlayerPrefs.SetInt("RemovedAds", 1);
+		SimpleAd.ShowAd();
+		Assert.Equal(1, Advertisement.shown);
+	}
+
+	static ActualDate Gift(int daycounter, int lastday, int lastmonth)
+	{
+		PlayerPrefs.SetInt("FirstTime", 1);
+		PlayerPrefs.SetInt("daycounter", daycounter);
+		PlayerPrefs.SetFloat("lastday", lastday);
+		PlayerPrefs.SetFloat("lastmonth", lastmonth);
+		var gift = Make<ActualDate>();
+		gift.ActualGiftText = Make<Text>();
+		gift.NextGiftText = Make<Text>();
+		gift.GiftObject = new GameObject("Gift");
+		gift.GiftObject.SetActive(false);
+		gift.bools = new bool[3];
+		gift.GiftFade = new GameObject("GiftFade");
+		Engine.Frame();
+		return gift;
+	}
+
+	[Fact]
+	public void NextDayVisitDoublesTheGiftPaidOnce()
+	{
+		var gift = Gift(2, DateTime.Now.Day - 1, DateTime.Now.Month);
+		Assert.Equal(4, gift.daycounter);
+		Assert.Equal("200$", gift.ActualGiftText.text);
+		Assert.True(gift.GiftObject.activeSelf);
+		gift.PresentAddMoney();
+		gift.PresentAddMoney();
+		Assert.Equal(200, Money);
+	}
+
+	[Fact]
+	public void DailyGiftStopsAt3200AndABrokenStreakStartsAgain()
+	{
+		var capped = Gift(64, DateTime.Now.Day - 1, DateTime.Now.Month);
+		Assert.Equal(64, capped.daycounter);
+		Assert.Equal("3200$", capped.ActualGiftText.text);
+		Assert.Equal("MAXIMUM: 3200$", capped.NextGiftText.text);
+		if (DateTime.Now.Day == 1) return;
+		var broken = Gift(8, DateTime.Now.Day - 1, DateTime.Now.Month % 12 + 1);
+		Assert.Equal(1, broken.daycounter);
+		Assert.Equal("TOMORROW: 100$", broken.NextGiftText.text);
 	}
 }

@@ -70,9 +70,9 @@ public class Manager : MonoBehaviour
 			GenPass();
 			CyreroPrefs.SetInt("HighScore", 0);
 			PlayerPrefs.SetInt("Score", 0);
-			PlayerPrefs.SetInt("ActualSkin", 0);
+			CyreroPrefs.SetInt("ActualSkin", 0);
 			CyreroPrefs.SetInt("Money", 0);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("unlocked", "0"), 1);
+			CyreroPrefs.SetInt(RuntimeServices.op_Addition("unlocked", "0"), 1);
 			PlayerPrefs.SetInt("UnlockedSkins", 0);
 			PlayerPrefs.Save();
 		}
