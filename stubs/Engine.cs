@@ -20,7 +20,7 @@ namespace UnityEngine
 				Call(b, "Start");
 			}
 			foreach (var b in Live().Where(b => b.started).ToList())
-				if (b.enabled && b.gameObject.activeSelf && !b.destroyed) Call(b, "Update");
+				if (b.enabled && b.gameObject.activeSelf) Call(b, "Update");
 			foreach (var obj in doomed)
 			{
 				obj.destroyed = true;

@@ -22,21 +22,16 @@ namespace UnityEngine
 			var copy = new GameObject(source.name + "(Clone)") { tag = source.tag, layer = source.layer };
 			copy.components.Clear();
 			foreach (var c in source.components)
-			{
-				var clone = (Component)Activator.CreateInstance(c.GetType());
-				for (var t = c.GetType(); t != typeof(Component); t = t.BaseType)
-					foreach (var f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-						f.SetValue(clone, f.GetValue(c) is Array a ? a.Clone() : f.GetValue(c));
-				clone.gameObject = copy;
-				copy.components.Add(clone);
-			}
-			foreach (var clone in copy.components)
-				for (var t = clone.GetType(); t != typeof(Component); t = t.BaseType)
+				copy.components.Add((Component)Activator.CreateInstance(c.GetType()));
+			for (var i = 0; i < source.components.Count; i++)
+				for (var t = source.components[i].GetType(); t != typeof(Object); t = t.BaseType)
 					foreach (var f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 					{
-						var v = f.GetValue(clone);
-						if (v is GameObject g && ReferenceEquals(g, source)) f.SetValue(clone, copy);
-						if (v is Component k && ReferenceEquals(k.gameObject, source)) f.SetValue(clone, copy.components[source.components.IndexOf(k)]);
+						var v = f.GetValue(source.components[i]);
+						if (v is Array a) v = a.Clone();
+						if (ReferenceEquals(v, source)) v = copy;
+						if (v is Component k && ReferenceEquals(k.gameObject, source)) v = copy.components[source.components.IndexOf(k)];
+						f.SetValue(copy.components[i], v);
 					}
 			copy.transform = (Transform)copy.components[0];
 			copy.transform.parent = null;
