@@ -15,7 +15,6 @@ namespace UnityEngine
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 		public override bool Equals(object o) => o is Vector2 v && this == v;
 		public override int GetHashCode() => x.GetHashCode() ^ y.GetHashCode();
-		public override string ToString() => $"({x:F2}, {y:F2})";
 	}
 
 	public struct Vector3
@@ -35,7 +34,6 @@ namespace UnityEngine
 		public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
 		public override bool Equals(object o) => o is Vector3 v && this == v;
 		public override int GetHashCode() => x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode();
-		public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
 	}
 
 	public struct Color
