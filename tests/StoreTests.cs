@@ -66,6 +66,10 @@ public class StoreTests : SceneTest
 		gift.GiftObject.SetActive(false);
 		gift.bools = new bool[3];
 		gift.GiftFade = new GameObject("GiftFade");
+		gift.GiftButton = Make<Image>().gameObject;
+		gift.GiftAnimer = Make<Image>().gameObject;
+		gift.ToInstaGift = new GameObject("ToInstaGift");
+		gift.Explo = new GameObject("Explo");
 		Engine.Frame();
 		return gift;
 	}
@@ -89,9 +93,16 @@ public class StoreTests : SceneTest
 		Assert.Equal(64, capped.daycounter);
 		Assert.Equal("3200$", capped.ActualGiftText.text);
 		Assert.Equal("MAXIMUM: 3200$", capped.NextGiftText.text);
+		var skipped = Gift(8, DateTime.Now.Day - 2, DateTime.Now.Month);
+		Assert.Equal(1, skipped.daycounter);
+		Assert.True(skipped.PresentLaunch);
 		if (DateTime.Now.Day == 1) return;
 		var broken = Gift(8, DateTime.Now.Day - 1, DateTime.Now.Month % 12 + 1);
 		Assert.Equal(1, broken.daycounter);
 		Assert.Equal("TOMORROW: 100$", broken.NextGiftText.text);
+		broken.PresentAddMoney();
+		Engine.Frame();
+		broken.PresentAddMoney();
+		Assert.Equal(50, Money);
 	}
 }

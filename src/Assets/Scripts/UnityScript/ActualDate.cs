@@ -63,7 +63,7 @@ public class ActualDate : MonoBehaviour{
 			Present();
 		}
 
-		if(month!=lastmonth&&day==1){
+		if(month!=lastmonth&&day==1&&lastday==System.DateTime.Now.AddDays(-1).Day&&lastmonth==System.DateTime.Now.AddDays(-1).Month){
 			lastday = day;
 			PlayerPrefs.SetFloat("lastday", day);
 
@@ -79,7 +79,16 @@ public class ActualDate : MonoBehaviour{
 			Present();
 		}
 		
-		if(month!=lastmonth&&day!=1&&lastday+1==day){
+		if(month!=lastmonth||day!=lastday){
+			lastday = day;
+			PlayerPrefs.SetFloat("lastday", day);
+
+			lasthour = hour;
+			PlayerPrefs.SetFloat("lasthour", hour);
+
+			lastmonth = month;
+			PlayerPrefs.SetFloat("lastmonth", month);
+
 			daycounter = 1;
 			PlayerPrefs.SetInt("daycounter", daycounter);
 			PlayerPrefs.Save();
