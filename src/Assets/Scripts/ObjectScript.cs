@@ -21,7 +21,6 @@ public class ObjectScript : MonoBehaviour {
 		height = 2.0f * Camera.main.orthographicSize;
 	}
 	void Update () {
-		bool isRemByItem = true;
 		if(transform.position.y < 17.2f){
 			
 		}else{
@@ -33,7 +32,7 @@ public class ObjectScript : MonoBehaviour {
 		if(PlayerList.Last != null){
 			if(PlayerList.Last.transform.position.y <= transform.position.y){
 			}else{
-				if(Collided != isRemByItem){
+				if(Collided == false){
 				if(Rem == false){
 					IsUpper = false;
 					this.gameObject.layer = 8;
@@ -60,7 +59,6 @@ public class ObjectScript : MonoBehaviour {
 		}
 	}
 	void OnCollisionEnter2D (Collision2D col) {
-		bool isUpper = true;
 		Collider2D collider = col.gameObject.GetComponent(typeof(Collider2D)) as Collider2D;
 		contactPoint = col.contacts[0].point;
 		center = collider.bounds.center;
@@ -71,9 +69,9 @@ public class ObjectScript : MonoBehaviour {
 			this.gameObject.tag = "Object";
 			PlayerList.Count++;
 			PlayerList.Score += ScoreAdd;
-			Collided = isUpper;
+			Collided = true;
 			PlayerList.SendMessage ("TimeManager");
-			TrailRemover = isUpper;
+			TrailRemover = true;
 			PlayerList.SendMessage("PublicPlay",0);
 
 		}

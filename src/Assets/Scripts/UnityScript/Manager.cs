@@ -83,8 +83,6 @@ public class Manager : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool damn;
-		damn = true;
 		MenuMusic.volume = MenuMusic.volume - Time.deltaTime;
 
 		if (Input.GetMouseButtonDown(0)) MainAudio.PlayOneShot(ClickSound);
@@ -108,7 +106,7 @@ public class Manager : MonoBehaviour
 			HighScoreText.text = Score.ToString();
 			PlayerPrefs.Save();
 		}
-		if (EndGame == damn)
+		if (EndGame)
 		{
 			PlayerScript.ActuMove = 0;
 			PlayerScript.isClicking = true;
@@ -133,7 +131,7 @@ public class Manager : MonoBehaviour
 				onces[0] = true;
 			}
 		}
-		if (EndOfEnd == damn)
+		if (EndOfEnd)
 		{
 			if (freegift == 0 && !onces[5])
 			{
