@@ -81,7 +81,7 @@ public class ObjectScript : MonoBehaviour {
 		if(col.gameObject.tag == "Floor"){
 			PlayerList.GameOver();
 			Shadow.SendMessage("DestroyShadowScript");
-			GameObject Effect = Instantiate(FloorEffect, transform.position - (Vector3)new Vector2(0,0.5f), Quaternion.identity) as GameObject;
+			Instantiate(FloorEffect, transform.position - (Vector3)new Vector2(0,0.5f), Quaternion.identity);
 		}
 		
 		

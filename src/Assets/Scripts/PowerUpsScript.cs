@@ -28,7 +28,7 @@ public class PowerUpsScript : MonoBehaviour {
 			PowerUp();
 		}
 		if(col.gameObject.tag == "Floor"){
-			GameObject Explosion = Instantiate(Effect, transform.position, Quaternion.identity) as GameObject;
+			Instantiate(Effect, transform.position, Quaternion.identity);
 			Destroy(gameObject);
 		}
 	}
@@ -37,27 +37,27 @@ public class PowerUpsScript : MonoBehaviour {
 		PlayerList.SendMessage("PublicPlay",4);
 		if(FunctionUp == 0){
 			PowerupsManagerScript.SendMessage ("SloMo");
-			GameObject Explosion = Instantiate(Effect, transform.position, Quaternion.identity) as GameObject;
+			Instantiate(Effect, transform.position, Quaternion.identity);
 			Destroy(gameObject);
 		}
 		if(FunctionUp == 1){
 			PowerupsManagerScript.SendMessage ("MagicFloor");
-			GameObject Explosion = Instantiate(Effect, transform.position, Quaternion.identity) as GameObject;
+			Instantiate(Effect, transform.position, Quaternion.identity);
 			Destroy(gameObject);
 		}
 		if(FunctionUp == 2){
 			PowerupsManagerScript.SendMessage ("AddMoney");
-			GameObject Explosion = Instantiate(Effect, transform.position, Quaternion.identity) as GameObject;
+			Instantiate(Effect, transform.position, Quaternion.identity);
 			Destroy(gameObject);
 		}
 		if(FunctionUp == 3){
 			PowerupsManagerScript.SendMessage ("Score2x");
-			GameObject Explosion = Instantiate(Effect, transform.position, Quaternion.identity) as GameObject;
+			Instantiate(Effect, transform.position, Quaternion.identity);
 			Destroy(gameObject);
 		}
 		if(FunctionUp == 4){
 			PowerupsManagerScript.SendMessage ("RemoveUp");
-			GameObject Explosion = Instantiate(Effect, transform.position, Quaternion.identity) as GameObject;
+			Instantiate(Effect, transform.position, Quaternion.identity);
 			Destroy(gameObject);
 		}
 		if(FunctionUp == 5){
