@@ -75,7 +75,7 @@ public class Helper : MonoBehaviour
 	public virtual void DestroyOnlyFloating()
 	{
 		Objects = GameObject.FindGameObjectsWithTag("ToExplode");
-		Objects = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), (System.Array)Objects, GameObject.FindGameObjectsWithTag("Bomb"));
+		Objects = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), Objects, GameObject.FindGameObjectsWithTag("Bomb"));
 		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(Objects); i++)
 		{
 			Destroy(Objects[i]);

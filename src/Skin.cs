@@ -35,9 +35,9 @@ public class Skin : MonoBehaviour
     public virtual void Update()
     {
         if (unlocked == 0 || SkinCS)
-            ((Image)gameObject.GetComponent(typeof(Image))).color = new Color(0, 0, 0, 0.4f);
+            gameObject.GetComponent<Image>().color = new Color(0, 0, 0, 0.4f);
         else
-            ((Image)gameObject.GetComponent(typeof(Image))).color = new Color(1, 1, 1, 1);
+            gameObject.GetComponent<Image>().color = new Color(1, 1, 1, 1);
         if (!(gameObject.transform.position.x < 0))
             gameObject.transform.localScale = new Vector2(1 - gameObject.transform.position.x / 8,
                 1 - gameObject.transform.position.x / 8);

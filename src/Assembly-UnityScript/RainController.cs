@@ -81,19 +81,19 @@ public class RainController : MonoBehaviour
 		}
 		if (isRaining)
 		{
-			((SpriteRenderer)EffectRain.GetComponent(typeof(SpriteRenderer))).color = UnityEngine.Color.Lerp(((SpriteRenderer)EffectRain.GetComponent(typeof(SpriteRenderer))).color, new Color(1, 1, 1, 1), UnityEngine.Time.deltaTime * 5);
+			EffectRain.GetComponent<SpriteRenderer>().color = UnityEngine.Color.Lerp(EffectRain.GetComponent<SpriteRenderer>().color, new Color(1, 1, 1, 1), UnityEngine.Time.deltaTime * 5);
 		}
 		else
 		{
-			((SpriteRenderer)EffectRain.GetComponent(typeof(SpriteRenderer))).color = UnityEngine.Color.Lerp(((SpriteRenderer)EffectRain.GetComponent(typeof(SpriteRenderer))).color, new Color(1, 1, 1, 0), UnityEngine.Time.deltaTime * 5);
+			EffectRain.GetComponent<SpriteRenderer>().color = UnityEngine.Color.Lerp(EffectRain.GetComponent<SpriteRenderer>().color, new Color(1, 1, 1, 0), UnityEngine.Time.deltaTime * 5);
 		}
 		if (isSnowing)
 		{
-			((SpriteRenderer)EffectSnow.GetComponent(typeof(SpriteRenderer))).color = UnityEngine.Color.Lerp(((SpriteRenderer)EffectSnow.GetComponent(typeof(SpriteRenderer))).color, new Color(1, 1, 1, 1), UnityEngine.Time.deltaTime * 5);
+			EffectSnow.GetComponent<SpriteRenderer>().color = UnityEngine.Color.Lerp(EffectSnow.GetComponent<SpriteRenderer>().color, new Color(1, 1, 1, 1), UnityEngine.Time.deltaTime * 5);
 		}
 		else
 		{
-			((SpriteRenderer)EffectSnow.GetComponent(typeof(SpriteRenderer))).color = UnityEngine.Color.Lerp(((SpriteRenderer)EffectSnow.GetComponent(typeof(SpriteRenderer))).color, new Color(1, 1, 1, 0), UnityEngine.Time.deltaTime * 5);
+			EffectSnow.GetComponent<SpriteRenderer>().color = UnityEngine.Color.Lerp(EffectSnow.GetComponent<SpriteRenderer>().color, new Color(1, 1, 1, 0), UnityEngine.Time.deltaTime * 5);
 		}
 		if (BGAnim)
 		{
@@ -163,8 +163,8 @@ public class RainController : MonoBehaviour
 		if (startone)
 		{
 			BGN = UnityEngine.Random.Range(0, Backgrounds.Length);
-			((SpriteRenderer)EffectSnow.GetComponent(typeof(SpriteRenderer))).sprite = Snows[BGN];
-			((SpriteRenderer)EffectRain.GetComponent(typeof(SpriteRenderer))).sprite = Rains[BGN];
+			EffectSnow.GetComponent<SpriteRenderer>().sprite = Snows[BGN];
+			EffectRain.GetComponent<SpriteRenderer>().sprite = Rains[BGN];
 			AnimBG.sprite = Backgrounds[BGN];
 			BGAnim = true;
 			for (int i = 0; i < Components.Length; i++)

@@ -12,7 +12,7 @@ public class Bomb : MonoBehaviour{
 
 	public virtual void Start (){
 		PlayerList = (Manager)GameObject.Find("Player").GetComponent("Manager");
-		rb = (Rigidbody2D)GetComponent(typeof(Rigidbody2D));
+		rb = GetComponent<Rigidbody2D>();
 	}
 	
 	public virtual void Update (){

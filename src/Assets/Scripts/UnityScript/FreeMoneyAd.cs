@@ -19,7 +19,7 @@ public class FreeMoneyAd : MonoBehaviour
 			AdGift.transform.localScale = Vector3.Lerp(AdGift.transform.localScale, Vector2.zero, Time.deltaTime * 9);
 			if (!(AdGift.transform.localScale.x > 0.01f))
 			{
-				((Manager)GameObject.Find("Player").GetComponent(typeof(Manager))).onces[5] = false;
+				GameObject.Find("Player").GetComponent<Manager>().onces[5] = false;
 				AdGift.SetActive(false);
 			}
 		}

@@ -20,12 +20,12 @@ public class FreezeObjects : MonoBehaviour
 	public virtual void Freeze()
 	{
 		Objects = GameObject.FindGameObjectsWithTag("Object");
-		Objects = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), (System.Array)Objects, GameObject.FindGameObjectsWithTag("ToExplode"));
-		Objects = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), (System.Array)Objects, GameObject.FindGameObjectsWithTag("Bomb"));
-		Objects = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), (System.Array)Objects, GameObject.FindGameObjectsWithTag("PowerUp"));
+		Objects = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), Objects, GameObject.FindGameObjectsWithTag("ToExplode"));
+		Objects = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), Objects, GameObject.FindGameObjectsWithTag("Bomb"));
+		Objects = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), Objects, GameObject.FindGameObjectsWithTag("PowerUp"));
 		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(Objects); i++)
 		{
-			((Rigidbody2D)Objects[i].GetComponent(typeof(Rigidbody2D))).gravityScale = -5;
+			Objects[i].GetComponent<Rigidbody2D>().gravityScale = -5;
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 [System.Serializable]
 public class Info : MonoBehaviour
@@ -33,10 +34,10 @@ public class Info : MonoBehaviour
 			StopObjects();
 		}
 		if (action)
-			((UnityEngine.UI.Image)image.GetComponent(typeof(UnityEngine.UI.Image))).color = Color.Lerp(((UnityEngine.UI.Image)image.GetComponent(typeof(UnityEngine.UI.Image))).color, new Color(1, 1, 1, 1), Time.deltaTime * 10);
+			image.GetComponent<Image>().color = Color.Lerp(image.GetComponent<Image>().color, new Color(1, 1, 1, 1), Time.deltaTime * 10);
 		else
-			((UnityEngine.UI.Image)image.GetComponent(typeof(UnityEngine.UI.Image))).color = Color.Lerp(((UnityEngine.UI.Image)image.GetComponent(typeof(UnityEngine.UI.Image))).color, new Color(1, 1, 1, 0), Time.deltaTime * 10);
-		if (!(((UnityEngine.UI.Image)image.GetComponent(typeof(UnityEngine.UI.Image))).color.a > 0.1f) && !action)
+			image.GetComponent<Image>().color = Color.Lerp(image.GetComponent<Image>().color, new Color(1, 1, 1, 0), Time.deltaTime * 10);
+		if (!(image.GetComponent<Image>().color.a > 0.1f) && !action)
 		{
 			image.SetActive(false);
 		}

@@ -113,7 +113,7 @@ public class Manager : MonoBehaviour
 			MusicAudio.volume = MusicAudio.volume - Time.deltaTime * 5;
 			Time.timeScale = 1;
 			FadeOver.SetActive(true);
-			((UnityEngine.UI.Image)FadeOver.GetComponent(typeof(UnityEngine.UI.Image))).enabled = true;
+			FadeOver.GetComponent<Image>().enabled = true;
 			if (!StartRevive)
 				FadeOver.SendMessage("FadeInFunction");
 			AdTimer -= Time.deltaTime;
@@ -193,7 +193,7 @@ public class Manager : MonoBehaviour
 			{
 				MainAudio.PlayOneShot(GameOverSound);
 				EndOfEnd = true;
-				((UnityEngine.UI.Image)FadeOver.GetComponent(typeof(UnityEngine.UI.Image))).enabled = true;
+				FadeOver.GetComponent<Image>().enabled = true;
 				FadeOver.SendMessage("FadeInFunction");
 			}
 		}
@@ -282,7 +282,7 @@ public class Manager : MonoBehaviour
 		EndOfEndObject.SetActive(false);
 		AdTimer = 3;
 		AdSlider.value = 1;
-		((UnityEngine.UI.Image)FadeOver.GetComponent(typeof(UnityEngine.UI.Image))).enabled = false;
+		FadeOver.GetComponent<Image>().enabled = false;
 		EndOfEndObject.transform.localScale = Vector3.Lerp(EndOfEndObject.transform.localScale, Vector2.zero, Time.deltaTime * 6);
 		if (EndOfEndObject.transform.localScale == (Vector3)Vector2.zero)
 		{
