@@ -66,38 +66,38 @@ public class RainController : MonoBehaviour
 		{
 			if (ActuSnowEffect != null)
 			{
-				UnityEngine.Object.Destroy(ActuSnowEffect);
+				Destroy(ActuSnowEffect);
 			}
 			isSnowing = false;
-			Sun.transform.localScale = UnityEngine.Vector3.Lerp(Sun.transform.localScale, new Vector2(1.23f, 1.23f), UnityEngine.Time.deltaTime * 2);
+			Sun.transform.localScale = Vector3.Lerp(Sun.transform.localScale, new Vector2(1.23f, 1.23f), Time.deltaTime * 2);
 		}
 		if (BGN != 2 && BGN != 1)
 		{
-			Sun.transform.localScale = UnityEngine.Vector3.Lerp(Sun.transform.localScale, new Vector2(0.85f, 0.85f), UnityEngine.Time.deltaTime * 2);
+			Sun.transform.localScale = Vector3.Lerp(Sun.transform.localScale, new Vector2(0.85f, 0.85f), Time.deltaTime * 2);
 		}
 		if (BGN == 1)
 		{
-			Sun.transform.localScale = UnityEngine.Vector3.Lerp(Sun.transform.localScale, new Vector2(0.7f, 0.7f), UnityEngine.Time.deltaTime * 2);
+			Sun.transform.localScale = Vector3.Lerp(Sun.transform.localScale, new Vector2(0.7f, 0.7f), Time.deltaTime * 2);
 		}
 		if (isRaining)
 		{
-			EffectRain.GetComponent<SpriteRenderer>().color = UnityEngine.Color.Lerp(EffectRain.GetComponent<SpriteRenderer>().color, new Color(1, 1, 1, 1), UnityEngine.Time.deltaTime * 5);
+			EffectRain.GetComponent<SpriteRenderer>().color = Color.Lerp(EffectRain.GetComponent<SpriteRenderer>().color, new Color(1, 1, 1, 1), Time.deltaTime * 5);
 		}
 		else
 		{
-			EffectRain.GetComponent<SpriteRenderer>().color = UnityEngine.Color.Lerp(EffectRain.GetComponent<SpriteRenderer>().color, new Color(1, 1, 1, 0), UnityEngine.Time.deltaTime * 5);
+			EffectRain.GetComponent<SpriteRenderer>().color = Color.Lerp(EffectRain.GetComponent<SpriteRenderer>().color, new Color(1, 1, 1, 0), Time.deltaTime * 5);
 		}
 		if (isSnowing)
 		{
-			EffectSnow.GetComponent<SpriteRenderer>().color = UnityEngine.Color.Lerp(EffectSnow.GetComponent<SpriteRenderer>().color, new Color(1, 1, 1, 1), UnityEngine.Time.deltaTime * 5);
+			EffectSnow.GetComponent<SpriteRenderer>().color = Color.Lerp(EffectSnow.GetComponent<SpriteRenderer>().color, new Color(1, 1, 1, 1), Time.deltaTime * 5);
 		}
 		else
 		{
-			EffectSnow.GetComponent<SpriteRenderer>().color = UnityEngine.Color.Lerp(EffectSnow.GetComponent<SpriteRenderer>().color, new Color(1, 1, 1, 0), UnityEngine.Time.deltaTime * 5);
+			EffectSnow.GetComponent<SpriteRenderer>().color = Color.Lerp(EffectSnow.GetComponent<SpriteRenderer>().color, new Color(1, 1, 1, 0), Time.deltaTime * 5);
 		}
 		if (BGAnim)
 		{
-			AnimBG.color = UnityEngine.Color.Lerp(AnimBG.color, new Color(1, 1, 1, 1), UnityEngine.Time.deltaTime * 4);
+			AnimBG.color = Color.Lerp(AnimBG.color, new Color(1, 1, 1, 1), Time.deltaTime * 4);
 			BackgroundObject.color = new Color(1, 1, 1, 0);
 			if (AnimBG.color == new Color(1, 1, 1, 1))
 			{
@@ -133,8 +133,8 @@ public class RainController : MonoBehaviour
 			RainSound.SetActive(false);
 			isRaining = false;
 			isSnowing = false;
-			UnityEngine.Object.Destroy(ActuRainEffect);
-			UnityEngine.Object.Destroy(ActuSnowEffect);
+			Destroy(ActuRainEffect);
+			Destroy(ActuSnowEffect);
 		}
 	}
 
@@ -142,20 +142,20 @@ public class RainController : MonoBehaviour
 	{
 		isRaining = true;
 		isSnowing = false;
-		ActuRainEffect = (GameObject)UnityEngine.Object.Instantiate(RainEffect, new Vector2(0, 0), UnityEngine.Quaternion.identity);
+		ActuRainEffect = (GameObject)Instantiate(RainEffect, new Vector2(0, 0), Quaternion.identity);
 		RainSound.SetActive(true);
 		EffectRain.SetActive(true);
-		UnityEngine.Object.Destroy(ActuSnowEffect);
+		Destroy(ActuSnowEffect);
 	}
 
 	public virtual void Snow()
 	{
 		isSnowing = true;
 		isRaining = false;
-		ActuSnowEffect = (GameObject)UnityEngine.Object.Instantiate(SnowEffect, new Vector2(0, 12), UnityEngine.Quaternion.identity);
+		ActuSnowEffect = (GameObject)Instantiate(SnowEffect, new Vector2(0, 12), Quaternion.identity);
 		EffectSnow.SetActive(true);
 		RainSound.SetActive(true);
-		UnityEngine.Object.Destroy(ActuRainEffect);
+		Destroy(ActuRainEffect);
 	}
 
 	public virtual void BackgroundGen()
