@@ -69,10 +69,10 @@ public class StoryAnim : MonoBehaviour
 
     public virtual void GenPass()
     {
-        var a = "qwertyuiopasdfghjklzxcvbnm";
+        var chars = CyreroPrefs.alphabet;
         string s = null;
         for (var i = 0; i < 30; i++)
-            s = RuntimeServices.op_Addition(s, a[UnityEngine.Random.Range(0, a.Length)]);
+            s = RuntimeServices.op_Addition(s, chars[UnityEngine.Random.Range(0, chars.Length)]);
 
         PlayerPrefs.SetString("drowssap", s);
         PlayerPrefs.Save();

@@ -297,7 +297,7 @@ public class Manager : MonoBehaviour
 
 	public virtual void GenPass()
 	{
-		string chars = "qwertyuiopasdfghjklzxcvbnm";
+		string chars = CyreroPrefs.alphabet;
 		string s = null;
 		using (System.Security.Cryptography.RNGCryptoServiceProvider rng = new System.Security.Cryptography.RNGCryptoServiceProvider())
 		{
