@@ -8,8 +8,8 @@ using UnityEngine;
 public class CyreroPrefs : MonoBehaviour
 {
     public static string pass;
-    private static string k1 = "1234567812345678";
-    private static string k2 = "12345678123456781234567812345678";
+    private static string iv = "1234567812345678";
+    private static string cipherKey = "12345678123456781234567812345678";
     public static string alphabet = "qwertyuiopasdfghjklzxcvbnm";
 
     public static void SetInt(string startString, int num)
@@ -38,8 +38,8 @@ public class CyreroPrefs : MonoBehaviour
         {
             var rijndael = Rijndael.Create();
             rijndael.Padding = PaddingMode.PKCS7;
-            rijndael.IV = Encoding.ASCII.GetBytes(k1);
-            rijndael.Key = Encoding.ASCII.GetBytes(k2);
+            rijndael.IV = Encoding.ASCII.GetBytes(iv);
+            rijndael.Key = Encoding.ASCII.GetBytes(cipherKey);
             var plainBytes = Encoding.Unicode.GetBytes(data);
             var memoryStream = new MemoryStream();
             var cryptoStream = new CryptoStream(memoryStream, rijndael.CreateEncryptor(), CryptoStreamMode.Write);
@@ -67,8 +67,8 @@ public class CyreroPrefs : MonoBehaviour
                 throw new ArgumentException(@"Invalid input data");
             var rijndael = Rijndael.Create();
             rijndael.Padding = PaddingMode.PKCS7;
-            rijndael.IV = Encoding.ASCII.GetBytes(k1);
-            rijndael.Key = Encoding.ASCII.GetBytes(k2);
+            rijndael.IV = Encoding.ASCII.GetBytes(iv);
+            rijndael.Key = Encoding.ASCII.GetBytes(cipherKey);
             var memoryStream = new MemoryStream();
             var cryptoStream = new CryptoStream(memoryStream, rijndael.CreateDecryptor(), CryptoStreamMode.Write);
             cryptoStream.Write(cipherBytes, 0, cipherBytes.Length);
