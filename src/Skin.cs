@@ -46,14 +46,12 @@ public class Skin : MonoBehaviour
                 1 + gameObject.transform.position.x / 8);
 
 
-        var scaleX = Mathf.Max(gameObject.transform.localScale.x, 0.5f);
         Vector3 scale = gameObject.transform.localScale;
-        scale.x = scaleX;
+        scale.x = Mathf.Max(gameObject.transform.localScale.x, 0.5f);
         gameObject.transform.localScale = scale;
 
-        var scaleY = Mathf.Max(gameObject.transform.localScale.x, 0.5f);
         Vector3 scaleAfter = gameObject.transform.localScale;
-        scaleAfter.y = scaleY;
+        scaleAfter.y = Mathf.Max(gameObject.transform.localScale.x, 0.5f);
         gameObject.transform.localScale = scaleAfter;
         if (!(gameObject.transform.position.x <= -2))
             if (!(gameObject.transform.position.x >= 2))

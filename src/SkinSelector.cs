@@ -26,9 +26,8 @@ public class SkinSelector : MonoBehaviour
     public virtual void Start()
     {
         CyreroPrefs.SetInt(RuntimeServices.op_Addition("unlocked", "0"), 1);
-        var startX = SkinsCount * 2;
         Vector3 startPos = SkinsObject.transform.position;
-        startPos.x = startX;
+        startPos.x = SkinsCount * 2;
         SkinsObject.transform.position = startPos;
         MaxRightPos = MaxRightSkin.transform.position.x;
         MaxLeftPos = MaxLeftSkin.transform.position.x;
@@ -50,9 +49,8 @@ public class SkinSelector : MonoBehaviour
             var mouseX = Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
             MousePosView = mouseX;
 
-            var skinsX = MouseStartPos + OnDownSkinsPos - mouseX;
             Vector3 skinsPos = Skins.transform.position;
-            skinsPos.x = skinsX;
+            skinsPos.x = MouseStartPos + OnDownSkinsPos - mouseX;
             Skins.transform.position = skinsPos;
             SlideTimer += Time.deltaTime;
         }
@@ -68,9 +66,8 @@ public class SkinSelector : MonoBehaviour
             if (!Input.GetMouseButtonUp(0))
             {
                 SkinsRb.velocity = Vector2.zero;
-                var rightLimitX = SkinsCount * 2 + 0.05f;
                 Vector3 rightPos = Skins.transform.position;
-                rightPos.x = rightLimitX;
+                rightPos.x = SkinsCount * 2 + 0.05f;
                 Skins.transform.position = rightPos;
             }
 
@@ -78,9 +75,8 @@ public class SkinSelector : MonoBehaviour
             if (!Input.GetMouseButtonUp(0))
             {
                 SkinsRb.velocity = Vector2.zero;
-                var leftLimitX = -SkinsCount * 2 + 3.95f;
                 Vector3 leftPos = Skins.transform.position;
-                leftPos.x = leftLimitX;
+                leftPos.x = -SkinsCount * 2 + 3.95f;
                 Skins.transform.position = leftPos;
             }
     }
@@ -92,9 +88,8 @@ public class SkinSelector : MonoBehaviour
                 if (!Input.GetMouseButton(0))
                 {
                     SkinsRb.velocity = Vector2.zero;
-                    var alignedX = Skins.transform.position.x - pos * Time.deltaTime * 10;
                     Vector3 alignedPos = Skins.transform.position;
-                    alignedPos.x = alignedX;
+                    alignedPos.x = Skins.transform.position.x - pos * Time.deltaTime * 10;
                     Skins.transform.position = alignedPos;
                 }
     }
