@@ -162,7 +162,7 @@ public class Manager : MonoBehaviour
 			AdTimer = 5;
 			AdSlider.value = 1;
 			EndOfEndObject.transform.localScale = Vector3.Lerp(EndOfEndObject.transform.localScale, Vector2.zero, Time.deltaTime * 6);
-			if (EndOfEndObject.transform.localScale == (Vector3)Vector2.zero)
+			if (EndOfEndObject.transform.localScale == Vector3.zero)
 			{
 				EndOfEndObject.SetActive(false);
 				PlayerScript.enabled = true;
@@ -284,7 +284,7 @@ public class Manager : MonoBehaviour
 		AdSlider.value = 1;
 		FadeOver.GetComponent<Image>().enabled = false;
 		EndOfEndObject.transform.localScale = Vector3.Lerp(EndOfEndObject.transform.localScale, Vector2.zero, Time.deltaTime * 6);
-		if (EndOfEndObject.transform.localScale == (Vector3)Vector2.zero)
+		if (EndOfEndObject.transform.localScale == Vector3.zero)
 		{
 			EndOfEndObject.SetActive(false);
 			PlayerScript.enabled = true;
