@@ -21,7 +21,7 @@ public class SiSzarpDoJs : MonoBehaviour
 
 	public virtual void gold(int num)
 	{
-		int amount = default(int);
+		int amount = 0;
 		switch (num)
 		{
 			case 1:
