@@ -29,7 +29,7 @@ public class ShopBuy : MonoBehaviour
 		}
 		else
 		{
-			UnityEngine.Debug.Log("NotEnyoughMoney");
+			Debug.Log("NotEnyoughMoney");
 		}
 	}
 }
